@@ -76,6 +76,7 @@ namespace Madrasa.Controllers
         {
            Database1Entities db = new Database1Entities();
            string param1 = Request["s1"];
+           db.Configuration.LazyLoadingEnabled = false;
            User user = db.Users.Find(param1);
            
            return Json(user, JsonRequestBehavior.AllowGet);

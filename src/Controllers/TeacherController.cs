@@ -88,7 +88,7 @@ namespace Madrasa.Controllers
             {
                 var file = Request.Files[i];
                 string fileName = System.IO.Path.GetFileName(file.FileName);
-                string baseDir = System.IO.Path.GetFullPath(Server.MapPath("~\\Files\\")).TrimEnd(System.IO.Path.DirectorySeparatorChar) + System.IO.Path.DirectorySeparatorChar;
+                string baseDir = System.IO.Path.GetFullPath(Server.MapPath("~/Files/")).TrimEnd(System.IO.Path.DirectorySeparatorChar) + System.IO.Path.DirectorySeparatorChar;
                 string target = System.IO.Path.GetFullPath(System.IO.Path.Combine(baseDir, Request["type"] ?? "", fileName));
                 if (!target.StartsWith(baseDir, StringComparison.OrdinalIgnoreCase))
                 {
