@@ -27,6 +27,7 @@ redirects() { [ "${location#$base}" = "$2" ]; result $? "$1"; }
 contains() { [[ "$body" == *"$2"* ]]; result $? "$1"; }
 lacks() { [[ "$body" != *"$2"* ]]; result $? "$1"; }
 as() { jar=$tmp/$1.jar; }
+token() { req "$1"; tok=$(sed -n 's/.*name="__RequestVerificationToken" type="hidden" value="\([^"]*\)".*/\1/p' "$tmp/body"); }
 login() { as "$1"; req /Home/validateUser -d "username=$1&password=$2"; }
 
 for t in "$root"/tests/*.sh; do . "$t"; done

@@ -41,7 +41,3 @@ for p in Assignments Quizzes Lectures Announcements Questions; do
   req /TA/$p
   contains "TA $p page" "$p"
 done
-
-as visitor
-req /Student/Assignments
-contains "a failing action shows the error page" "an error occurred"

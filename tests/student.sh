@@ -1,6 +1,8 @@
 as visitor
 req /Student
 redirects "student dashboard without a session goes home" /
+req "/Student/getTeacher?s1=omar"
+lacks "getTeacher needs a login" Omar
 
 login sara spw
 req /Student
@@ -22,6 +24,7 @@ is_status "student questions" 200
 
 req "/Student/getTeacher?s1=omar"
 contains "getTeacher answers the teacher" '"firstName":"Omar"'
+lacks "getTeacher leaves out the password" password
 req "/Student/getTeacher?s1=nobody"
 lacks "getTeacher answers null for an unknown name" username
 req /Student/getClasses
@@ -37,11 +40,24 @@ req "/Student/changeClass?cid=2"
 req /Student/Lectures
 contains "changeClass switches the class" biology-talk
 lacks "changeClass leaves the old class" algebra-talk
+req /Student
+contains "the dashboard names the switched class" Biology
+req "/Student/changeClass?cid=3"
+req /Student/Lectures
+contains "a class the student is not in is not switched to" biology-talk
 
-req /Student/UpdateProfile
+token /Student/UpdateProfile
 contains "profile form posts to Update" 'action="/Student/Update"'
-req /Student/Update -d "username=sara&password=newpw&type=student&phoneNo=1&firstName=Sara&lastName=Ahmed"
+req /Student/Update -d "__RequestVerificationToken=$tok&username=omar&password=x&type=student&firstName=Omar&lastName=Farooq"
+req /Student/Update -d "__RequestVerificationToken=$tok&username=sara&password=newpw&type=student&phoneNo=1&firstName=Sara&lastName=Ahmed"
+login omar tpw
+redirects "another user's profile is not changed" /Teacher
 login sara newpw
 redirects "the new password logs in" /Student
 login sara spw
 redirects "the old password no longer does" /Home/Login
+
+req /Home/validateUser -d "username=zaid&password=zpw"
+req /Student/Assignments
+contains "a student in no class gets an empty list" "<h3>Assignments"
+lacks "a new login drops the class of the one before" algebra-hw

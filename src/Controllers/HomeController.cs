@@ -40,7 +40,9 @@ namespace Madrasa.Controllers
             
             if (user != null && user.password.Equals(u.password))
             {
+                Session.Clear();
                 Session["user"] = u.username;
+                Session["type"] = user.type;
 
                 using (Database1Entities db = new Database1Entities())
                 {

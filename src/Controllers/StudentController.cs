@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Web;
 using System.Web.Mvc;
 using Madrasa.Models;
@@ -32,14 +33,14 @@ namespace Madrasa.Controllers
 
         public ActionResult Assignments()
         {
-            int cid = (int)Session["classId"];
+            int cid = (int)(Session["classId"] ?? 0);
             List<File> fs = frepo.Assignments(cid);
             return PartialView(fs);
         }
 
         public ActionResult Quizzes()
         {
-            int cid = (int)Session["classId"];
+            int cid = (int)(Session["classId"] ?? 0);
             List<File> fs = frepo.Quizzes(cid);
             return PartialView(fs);
         }
@@ -51,7 +52,7 @@ namespace Madrasa.Controllers
         
         public ActionResult Lectures()
         {
-            int cid = (int)Session["classId"];
+            int cid = (int)(Session["classId"] ?? 0);
             List<File> fs = frepo.Lectures(cid);
             return PartialView(fs);
         }
@@ -66,9 +67,13 @@ namespace Madrasa.Controllers
             return View();
         }
 
-        [HttpPost]
+        [HttpPost, ValidateAntiForgeryToken]
         public ActionResult Update(User user)
         {
+            if (Session["user"] == null || !Session["user"].Equals(user.username))
+            {
+                return RedirectToAction("Index", "Home");
+            }
             urepo.Update(user);
             return RedirectToAction("Index", "Student");
         }
@@ -77,7 +82,8 @@ namespace Madrasa.Controllers
            Database1Entities db = new Database1Entities();
            string param1 = Request["s1"];
            db.Configuration.LazyLoadingEnabled = false;
-           User user = db.Users.Find(param1);
+           User user = Session["user"] == null ? null : db.Users.Find(param1);
+           db.Dispose();
            
            return Json(user, JsonRequestBehavior.AllowGet);
 
@@ -101,7 +107,15 @@ namespace Madrasa.Controllers
             int id;
             if (int.TryParse(cid, out id))
             {
-                Session["classId"] = id;
+                using (Database1Entities db = new Database1Entities())
+                {
+                    string name = (string)Session["user"];
+                    if (db.UserClasses.Any(x => x.username == name && x.classId == id))
+                    {
+                        Session["classId"] = id;
+                        Session["class"] = db.Classes.Find(id).className;
+                    }
+                }
             }
             return RedirectToAction("Index", "Student");
         

@@ -29,7 +29,7 @@ namespace Madrasa.Controllers
         {
             using (Database1Entities db = new Database1Entities())
             {
-                int cid =(int) Session["classId"];
+                int cid =(int)(Session["classId"] ?? 0);
                 var files = db.Files.Where(x => x.type == "Assignments").Where(x => x.classId == cid);
                 List<File> fs = new List<File>();
                 foreach (File f in files)
@@ -45,7 +45,7 @@ namespace Madrasa.Controllers
         {
             using (Database1Entities db = new Database1Entities())
             {
-                int cid = (int)Session["classId"];
+                int cid = (int)(Session["classId"] ?? 0);
                 var files = db.Files.Where(x => x.type == "Quizzes").Where(x => x.classId == cid);
                 List<File> fs = new List<File>();
                 foreach (File f in files)
@@ -64,7 +64,7 @@ namespace Madrasa.Controllers
         {
             using (Database1Entities db = new Database1Entities())
             {
-                int cid = (int)Session["classId"];
+                int cid = (int)(Session["classId"] ?? 0);
                 var files = db.Files.Where(x => x.type == "Lectures").Where(x => x.classId == cid);
                 List<File> fs = new List<File>();
                 foreach (File f in files)
@@ -80,9 +80,13 @@ namespace Madrasa.Controllers
             return PartialView();
         }
 
-        [HttpPost]
+        [HttpPost, ValidateAntiForgeryToken]
         public ActionResult Save()
         {
+            if (!"teacher".Equals(Session["type"]))
+            {
+                return RedirectToAction("Index", "Home");
+            }
             db = new Database1Entities();
             for (int i = 0; i < Request.Files.Count; i++)
             {
@@ -116,8 +120,13 @@ namespace Madrasa.Controllers
             return PartialView(); ;
         }
 
+        [HttpPost, ValidateAntiForgeryToken]
         public ActionResult saveClass(Class c)
         {
+            if (!"teacher".Equals(Session["type"]))
+            {
+                return RedirectToAction("Index", "Home");
+            }
             using (Database1Entities db = new Database1Entities())
             {
               
@@ -128,7 +137,14 @@ namespace Madrasa.Controllers
             }
         }
 
-
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && db != null)
+            {
+                db.Dispose();
+            }
+            base.Dispose(disposing);
+        }
 
     }
 }

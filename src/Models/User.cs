@@ -2,6 +2,7 @@ namespace Madrasa.Models
 {
     using System.Collections.Generic;
     using System.ComponentModel.DataAnnotations;
+    using System.Web.Script.Serialization;
 
     [MetadataType(typeof(UserMetaData))]
     public partial class User
@@ -12,6 +13,7 @@ namespace Madrasa.Models
         }
     
         public string username { get; set; }
+        [ScriptIgnore]
         public string password { get; set; }
         public string type { get; set; }
         public string phoneNo { get; set; }
