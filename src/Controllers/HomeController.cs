@@ -35,8 +35,7 @@ namespace Madrasa.Controllers
 
         public ActionResult validateUser(User u)
         {
-            User user = new User();
-            user = repo.validateUser(u);
+            User user = repo.validateUser(u);
             
             if (user != null && user.password.Equals(u.password))
             {

@@ -117,7 +117,7 @@ namespace Madrasa.Controllers
         
         public ActionResult CreateClass()
         {
-            return PartialView(); ;
+            return PartialView();
         }
 
         [HttpPost, ValidateAntiForgeryToken]
