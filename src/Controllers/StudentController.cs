@@ -80,9 +80,9 @@ namespace Madrasa.Controllers
         public JsonResult getTeacher()
         {
            Database1Entities db = new Database1Entities();
-           string param1 = Request["s1"];
+           string username = Request["s1"];
            db.Configuration.LazyLoadingEnabled = false;
-           User user = Session["user"] == null ? null : db.Users.Find(param1);
+           User user = Session["user"] == null ? null : db.Users.Find(username);
            db.Dispose();
            
            return Json(user, JsonRequestBehavior.AllowGet);

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Web;
 using System.ComponentModel.DataAnnotations;
  using System.Data.Entity;
-using System.Collections.Generic;
 
 
 namespace Madrasa.Models{
@@ -32,28 +31,28 @@ namespace Madrasa.Models{
 
         public User validateUser(User u) { 
              using(Database1Entities c=new Database1Entities()){
-                 User mek=c.Users.Find(u.username); // select * from users where users.username=u.username
-                 return mek;  
+                 User user=c.Users.Find(u.username); // select * from users where users.username=u.username
+                 return user;  
              }
 
            
         }
         public User CheckUserName(string name) {
             using (Database1Entities c = new Database1Entities()) {
-                User mek = c.Users.Find(name); // select * from users where users.username=name
-                return mek; 
+                User user = c.Users.Find(name); // select * from users where users.username=name
+                return user; 
             }
         }
         public Boolean Update(User user) {
 
             using(Database1Entities c=new Database1Entities()){
-                User y=c.Users.Find(user.username);
-                y.username=user.username;
-                y.password=user.password;
-                y.type=user.type;
-                y.firstName=user.firstName;
-                y.lastName=user.lastName;
-                y.phoneNo=user.phoneNo;
+                User stored=c.Users.Find(user.username);
+                stored.username=user.username;
+                stored.password=user.password;
+                stored.type=user.type;
+                stored.firstName=user.firstName;
+                stored.lastName=user.lastName;
+                stored.phoneNo=user.phoneNo;
                 c.SaveChanges();
                return true;
             }
